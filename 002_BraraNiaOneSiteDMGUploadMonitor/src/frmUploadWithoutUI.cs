@@ -185,7 +185,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             }
             catch
             {
-                InstallPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
+                InstallPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar;
             }
             #endregion
 

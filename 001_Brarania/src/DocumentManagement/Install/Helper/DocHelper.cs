@@ -109,13 +109,13 @@ namespace Brarania.DocumentManagement.Install.Helper
                 // If deleting the key throws, the rest of the block is skipped, so the queue files
                 // stay on disk.
                 Registry.LocalMachine.DeleteSubKeyTree("Software\\BraraNia\\OneSite\\DMS");
-                if (File.Exists(installPath + "\\upload.xml"))
+                if (File.Exists(installPath + "upload.xml"))
                 {
-                    File.Delete(installPath + "\\upload.xml");
+                    File.Delete(installPath + "upload.xml");
                 }
-                if (File.Exists(installPath + "\\archive_upload.xml"))
+                if (File.Exists(installPath + "archive_upload.xml"))
                 {
-                    File.Delete(installPath + "\\archive_upload.xml");
+                    File.Delete(installPath + "archive_upload.xml");
                 }
 
             }
