@@ -10,11 +10,6 @@ namespace BraraNia.Tests
 {
     public class MonitorTests
     {
-        static string Bin(string program)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program);
-        }
-
         static Process Start(string program, string registryFolder, params string[] args)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + program + "\" " + string.Join(" ", args));
@@ -73,12 +68,12 @@ namespace BraraNia.Tests
                 + "</Upload>");
 
             string session = Guid.NewGuid().ToString();
-            using (Process service = Start(Bin("UploadService.exe"), registry.Folder, "http://127.0.0.1:" + port + "/DocumentManagement/", store))
+            using (Process service = Start(RegistryFolder.Bin("UploadService.exe"), registry.Folder, "http://127.0.0.1:" + port + "/DocumentManagement/", store))
             {
                 try
                 {
                     service.StandardOutput.ReadLine();
-                    RunMonitor(registry.Folder, Bin("BraraNia.OneSite.DMG.Upload.Monitor.exe"), session);
+                    RunMonitor(registry.Folder, RegistryFolder.Bin("BraraNia.OneSite.DMG.Upload.Monitor.exe"), session);
                 }
                 finally
                 {
@@ -114,7 +109,7 @@ namespace BraraNia.Tests
             RegistryFolder registry = RegistryFolder.Create();
             string folder = RegistryFolder.NewFolder();
             string program = folder + "BraraNia.OneSite.DMG.Upload.Monitor.exe";
-            File.Copy(Bin("BraraNia.OneSite.DMG.Upload.Monitor.exe"), program);
+            File.Copy(RegistryFolder.Bin("BraraNia.OneSite.DMG.Upload.Monitor.exe"), program);
             File.WriteAllText(folder + "upload.xml", "not a queue");
 
             RunMonitor(registry.Folder, program);

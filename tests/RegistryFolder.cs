@@ -64,9 +64,15 @@ namespace BraraNia.Tests
             }
         }
 
+        // A program built beside the tests.
+        public static string Bin(string program)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program);
+        }
+
         public void Run(string program, params string[] args)
         {
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program), args);
+            AppDomain.CurrentDomain.ExecuteAssembly(Bin(program), args);
         }
     }
 }
