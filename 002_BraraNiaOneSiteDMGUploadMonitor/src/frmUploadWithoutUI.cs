@@ -187,6 +187,8 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             {
                 InstallPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar;
             }
+            if (regData != null)
+                regData.Close();
             #endregion
 
             #region CREATE XML FILE IF NEEDED
@@ -208,7 +210,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
                     theDataStream = theSR.ReadToEnd();
                     // A case-insensitive text test, not a parse. A file that contains both tags
                     // but is still malformed fails in doc.Load below, and the timer handler
-                    // swallows that error.
+                    // then starts the idle timer, so the monitor still exits.
                     if (!(theDataStream.ToUpper().Contains("<UPLOAD>") && theDataStream.ToUpper().Contains("</UPLOAD>")))
                     {
                         fileCorrupted = true;
@@ -301,6 +303,8 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             catch
             {
             }
+            if (regData != null)
+                regData.Close();
 
             // Inside the corporate domain the registry URL is required. Outside it, the default
             // address is used when the URL is missing.
@@ -596,6 +600,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             }
             catch
             {
+                startIdleTimer();
             }
             startUploadProcessTimer();
         }
@@ -613,7 +618,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
 
             // The idle timer is only started when it is not already running, and it keeps running
             // through empty passes, so the application exits about 30 seconds after the first pass
-            // that found nothing to upload.
+            // that found nothing to upload or failed.
             if (!timIdle.Enabled)
             {
                 timIdle.Enabled = true;

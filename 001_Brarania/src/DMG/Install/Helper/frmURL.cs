@@ -108,6 +108,7 @@ namespace Brarania.DMG.Install.Helper
 				RegistryKey oKey=Registry.LocalMachine.CreateSubKey("Software\\BraraNia\\OneSite\\DMS");
 				// The text is saved untrimmed, so spaces around a non-blank address are kept.
 				oKey.SetValue("WebServiceURL",txtURL.Text);
+				oKey.Close();
 				this.Hide();
 				this.Close();
 				this.Dispose();

@@ -80,6 +80,7 @@ namespace Brarania.DocumentManagement.Install.Helper
             key.SetValue("Version", ver);
             key.SetValue("EraseScannedFile", "1");
             key.SetValue("ScannerOutputType", "TIF");
+            key.Close();
 
             // Append false overwrites any earlier queue, so every install starts with an empty
             // upload list.
@@ -90,10 +91,10 @@ namespace Brarania.DocumentManagement.Install.Helper
             }
             //ActiveX is making a way for Scanning on the browser
 
-            Registry.ClassesRoot.CreateSubKey("CLSID\\{0627C942-14C1-4754-BB17-FF6F404F6432}\\Implemented Categories\\{7DD95802-9882-11CF-9FA9-00AA006C42C4}");
+            Registry.ClassesRoot.CreateSubKey("CLSID\\{0627C942-14C1-4754-BB17-FF6F404F6432}\\Implemented Categories\\{7DD95802-9882-11CF-9FA9-00AA006C42C4}").Close();
             // Adding both implemented categories under the control's CLSID marks the browser
             // scanning control as safe.
-            Registry.ClassesRoot.CreateSubKey("CLSID\\{0627C942-14C1-4754-BB17-FF6F404F6432}\\Implemented Categories\\{7DD95801-9882-11CF-9FA9-00AA006C42C4}");
+            Registry.ClassesRoot.CreateSubKey("CLSID\\{0627C942-14C1-4754-BB17-FF6F404F6432}\\Implemented Categories\\{7DD95801-9882-11CF-9FA9-00AA006C42C4}").Close();
 
         }
 
@@ -106,9 +107,14 @@ namespace Brarania.DocumentManagement.Install.Helper
             try
             {
                 key = Registry.LocalMachine.OpenSubKey("Software\\BraraNia\\OneSite\\DMS");
-                // If deleting the key throws, the rest of the block is skipped, so the queue files
-                // stay on disk.
-                Registry.LocalMachine.DeleteSubKeyTree("Software\\BraraNia\\OneSite\\DMS");
+                // A key that is already gone or can't be deleted still lets the queue files go.
+                try
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree("Software\\BraraNia\\OneSite\\DMS");
+                }
+                catch
+                {
+                }
                 if (File.Exists(installPath + "upload.xml"))
                 {
                     File.Delete(installPath + "upload.xml");
@@ -124,6 +130,11 @@ namespace Brarania.DocumentManagement.Install.Helper
                 // Uninstall errors are swallowed so that removing settings never aborts the
                 // uninstall.
                 string message = ex.Message;
+            }
+            finally
+            {
+                if (key != null)
+                    key.Close();
             }
         }
 

@@ -203,6 +203,7 @@ namespace Brarania.DocumentManagement.Install.Helper
 			{
 				RegistryKey oKey=Registry.LocalMachine.CreateSubKey("Software\\BraraNia\\OneSite\\DMS");
 				oKey.SetValue("WebServiceURL",url);
+				oKey.Close();
 			}
 			else
 			{
