@@ -11,8 +11,7 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using UploadProcess = BraraNia.OneSite.DMG.Upload.Monitor.UploadWebService.Uploader;
-using UserAuth = BraraNia.OneSite.DMG.Upload.Monitor.UploadWebService.UserAuthentication;
+using BraraNia.OneSite.DMG.Upload.Monitor.UploadWebService;
 
 namespace BraraNia.OneSite.DMG.Upload.Monitor
 {
@@ -66,8 +65,8 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
         private bool UploadUnderProgressFlag = false;
         private static String SESSIONGUID = String.Empty;
 
-        private UploadProcess uploader = null;
-        private UserAuth userAuthentication = null;
+        private Uploader uploader = null;
+        private UserAuthentication userAuthentication = null;
 
         public frmUploadWithoutUI()
         {
@@ -285,7 +284,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
         {
             #region SET URL AND TIMEOUT
             String url = String.Empty;
-            uploader = new UploadProcess();
+            uploader = new Uploader();
 
             RegistryKey regData = null;
 
@@ -338,7 +337,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             uploader.Timeout = 900000;
             #endregion
             #region SET USER AUTHENTICATION OBJECT
-            userAuthentication = new UserAuth();
+            userAuthentication = new UserAuthentication();
             userAuthentication.PMCID = PMCID;
             userAuthentication.SiteID = SiteID;
             userAuthentication.UserID = UserID;
