@@ -45,7 +45,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
         private const string CANCELLED    = "Cancelled by user";
 
         /// <summary>
-        /// The chunk size. The 104857600 used for the percentage is 100 times this value.
+        /// The chunk size.
         /// </summary>
         private const int READ_BYTES = 1048576;
 
@@ -477,9 +477,9 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             }
             #endregion
 
-            // Progress points per 1 MB chunk, worked out in whole numbers: 104857600 is 100 ×
-            // 1048576, so a 5 MB file gives 20 per chunk and a 3 MB file gives 33, not 33.3.
-            int ActualPercentage = Convert.ToInt32(104857600 / FileSize); //SENT BLOCK OF 1 MB.  THIS CALCULATION IS USED TO GET THE ACTUAL PERCENTAGE.
+            // Progress points per 1 MB chunk, worked out in whole numbers, so a 5 MB file gives 20
+            // per chunk and a 3 MB file gives 33, not 33.3.
+            int ActualPercentage = Convert.ToInt32(100 * READ_BYTES / FileSize); //SENT BLOCK OF 1 MB.  THIS CALCULATION IS USED TO GET THE ACTUAL PERCENTAGE.
 
             #region SEND FILE
             while (true)
