@@ -166,9 +166,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
         private void processUploadData(bool includeUploading)
         {
             #region GET CUSTOM REGISTRY KEYS
-            RegistryKey regData = null;
-
-            regData = Registry.LocalMachine.OpenSubKey("Software\\BraraNia\\OneSite\\DMS"); //VERIFY VALID INSTALLATION
+            RegistryKey regData = Registry.LocalMachine.OpenSubKey("Software\\BraraNia\\OneSite\\DMS"); //VERIFY VALID INSTALLATION
 
             if (regData == null)
             {
@@ -286,9 +284,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             String url = String.Empty;
             uploader = new Uploader();
 
-            RegistryKey regData = null;
-
-            regData = Registry.LocalMachine.OpenSubKey("Software\\BraraNia\\OneSite\\DMS"); //VERIFY VALID INSTALLATION
+            RegistryKey regData = Registry.LocalMachine.OpenSubKey("Software\\BraraNia\\OneSite\\DMS"); //VERIFY VALID INSTALLATION
 
             if (regData == null)
             {
@@ -593,7 +589,6 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             stopUploadProcessTimer();
             try
             {
-                doc = null;
                 doc = new XmlDocument();
                 processUploadData(false);
             }
@@ -679,8 +674,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
         private XmlElement findNode(string ID)
         {
             // Returns null when no row has this ID.
-            XmlElement myNode = (XmlElement)doc.DocumentElement.SelectSingleNode("Path[@ID='" + ID + "']");
-            return myNode;
+            return (XmlElement)doc.DocumentElement.SelectSingleNode("Path[@ID='" + ID + "']");
         }
 
         private void saveXmlDoc()
@@ -716,7 +710,7 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
             {
                 // Case-insensitive suffix test. Any error while resolving the host name counts as
                 // being outside the domain.
-                if (Dns.Resolve(Dns.GetHostName()).HostName.ToString().ToUpper().EndsWith("CORP.EXAMPLE"))
+                if (Dns.Resolve(Dns.GetHostName()).HostName.ToUpper().EndsWith("CORP.EXAMPLE"))
                 {
                     return true;
                 }
@@ -725,9 +719,8 @@ namespace BraraNia.OneSite.DMG.Upload.Monitor
                     return false;
                 }
             }
-            catch (Exception theErrorException)
+            catch
             {
-                String errorString = theErrorException.Message;
                 return false;
             }
         }
