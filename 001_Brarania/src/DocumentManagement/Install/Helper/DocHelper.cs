@@ -36,7 +36,6 @@ namespace Brarania.DocumentManagement.Install.Helper
         public override void Install(IDictionary stateSaver)
         {
             RegistryKey key = null;
-            string mcsPath = System.IO.Path.GetFullPath(System.IO.Path.GetTempPath());
             base.Install(stateSaver);
 
             string installPath = Context.Parameters["TARGETDIR"];
@@ -125,11 +124,10 @@ namespace Brarania.DocumentManagement.Install.Helper
                 }
 
             }
-            catch (Exception ex) 
+            catch
             {
                 // Uninstall errors are swallowed so that removing settings never aborts the
                 // uninstall.
-                string message = ex.Message;
             }
             finally
             {
@@ -144,7 +142,7 @@ namespace Brarania.DocumentManagement.Install.Helper
             {
                 // ToUpper makes the suffix match case-insensitive; any resolution failure is
                 // treated as being outside the company network.
-                if (Dns.Resolve(Dns.GetHostName()).HostName.ToString().ToUpper().EndsWith("DOCSERVICE.EXAMPLE"))
+                if (Dns.Resolve(Dns.GetHostName()).HostName.ToUpper().EndsWith("DOCSERVICE.EXAMPLE"))
                 {
                     return true;
                 }
@@ -152,9 +150,8 @@ namespace Brarania.DocumentManagement.Install.Helper
                 return false;
 
             }
-            catch(Exception ex)
+            catch
             {
-                string message = ex.Message;
                 return false;
             }
         }
